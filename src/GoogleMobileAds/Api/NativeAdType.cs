@@ -1,0 +1,4 @@
+namespace GoogleMobileAds.Api
+{
+    public enum NativeAdType { CustomTemplate }
+}

@@ -1,0 +1,13 @@
+using GoogleMobileAds.Api;
+
+namespace GoogleMobileAds.Common
+{
+    public interface IMobileAdsClient
+    {
+        void Initialize(string appId);
+
+        void SetApplicationVolume(float volume);
+
+        void SetApplicationMuted(bool muted);
+    }
+}
