@@ -37,6 +37,10 @@ public class GameControlerKiller : Singleton<GameControlerKiller>
     {
         PanelgameWin.SetActive(false);
         PanelPause.SetActive(false);
+        // The hit, kill and death counts are static: a new level starts them afresh.
+        StickmanEnermies.CountHit = 0;
+        StickmanEnermies.CountDie = 0;
+        headhuman.isPlayerDie = false;
 
 
 

@@ -33,8 +33,6 @@ public class Menucontroler : MonoBehaviour
     public static int checkPanelGamemode;
     void Start()
     {
-        // Overwrites the saved coin count every time the menu opens.
-        PlayerPrefs.SetInt("Coin", 888888);
         isVolume = PlayerPrefs.GetInt("music") == 1;
         if (checkPanelGamemode == 0)
         {
@@ -90,8 +88,8 @@ public class Menucontroler : MonoBehaviour
             AudioListener.volume = 1;
             buttonVolume.GetComponent<Image>().sprite = volume;
         }
-        // GetKey stays true while the key is held, which keeps reopening the quit panel.
-        if (Input.GetKey(KeyCode.Escape))
+        // GetKeyDown is true only in the frame the key goes down, so holding it does not reopen the panel.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             panelQuit.SetActive(true);
         }

@@ -12,8 +12,8 @@ public class StickmanEnermies : Singleton<StickmanEnermies> {
     public GameObject[] boneStickMan;
     public int health = 100;
     /// <summary>
-    /// Static counters are shared by all enemies and read by the win screen; they are never reset
-    /// here, so they carry across levels.
+    /// Static counters are shared by all enemies and read by the win screen; GameControlerKiller
+    /// starts them afresh with each level.
     /// </summary>
     public static int CountHit=0;
     public static int CountDie;
@@ -176,8 +176,8 @@ public class StickmanEnermies : Singleton<StickmanEnermies> {
                 if(GameControlerKiller.Instance.isBonusGame==false)
                 {
                     GameControlerKiller.Instance.Coins = PlayerPrefs.GetInt("Coin") + 5;
-                    GameControlerKiller.Instance.lbCoinsMenu.text = string.Empty + PlayerPrefs.GetInt("Coin");
                     PlayerPrefs.SetInt("Coin", GameControlerKiller.Instance.Coins);
+                    GameControlerKiller.Instance.lbCoinsMenu.text = string.Empty + PlayerPrefs.GetInt("Coin");
                 }
               
                 GameObject effect = Instantiate(effectBlood, transform.position, transform.rotation);
