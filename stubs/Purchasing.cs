@@ -62,14 +62,11 @@ namespace UnityEngine.Purchasing
         {
             this.id = id;
             storeSpecificId = id;
-            this.type = type;
         }
 
         public string id { get; private set; }
 
         public string storeSpecificId { get; private set; }
-
-        public ProductType type { get; private set; }
     }
 
     public class Product
