@@ -81,19 +81,7 @@ namespace UnityEngine
 
         static List<MonoBehaviour> Behaviours()
         {
-            List<MonoBehaviour> found = new List<MonoBehaviour>();
-            foreach (GameObject go in ActiveObjects())
-            {
-                foreach (Component component in go.components)
-                {
-                    MonoBehaviour behaviour = component as MonoBehaviour;
-                    if (behaviour != null && behaviour.enabled)
-                    {
-                        found.Add(behaviour);
-                    }
-                }
-            }
-            return found;
+            return new List<MonoBehaviour>(Object.FindObjectsOfType<MonoBehaviour>()).FindAll(behaviour => behaviour.enabled);
         }
 
         internal static void StartRoutine(MonoBehaviour owner, IEnumerator body)
