@@ -170,7 +170,7 @@ public static class Host
         }
         else if (who == "head")
         {
-            found = (MonoBehaviour)Object.FindObjectOfType<headhuman>() ?? Object.FindObjectOfType<headhuman1>();
+            found = Object.FindObjectOfType<headhuman>();
         }
         else if (who == "enemy")
         {
@@ -302,7 +302,7 @@ public static class Host
         player.backWheel = car.AddComponent<WheelJoint2D>();
         player.frontWneel = car.AddComponent<WheelJoint2D>();
         player.hingPlayer = new[] { car.AddComponent<HingeJoint2D>() };
-        Head<headhuman>(car).isFree = true;
+        Head(car).isFree = true;
         car.AddComponent<finish>();
     }
 
@@ -324,13 +324,14 @@ public static class Host
         BulletControler bullet = gun.Bullet.AddComponent<BulletControler>();
         bullet.bulletBox = Resources.Load<GameObject>("bulletBox");
         bullet.effectTnt = Resources.Load<GameObject>("effectTnt");
+        headhuman head = Head(car);
         if (race)
         {
-            Head<headhuman1>(car);
-        }
-        else
-        {
-            Head<headhuman>(car);
+            // In a race headhuman1 sits beside headhuman on the same head and shares its parts.
+            headhuman1 head1 = head.gameObject.AddComponent<headhuman1>();
+            head1.blood = head.blood;
+            head1.cicleCheck = head.cicleCheck;
+            head1.adPlay = head.adPlay;
         }
     }
 
@@ -342,15 +343,14 @@ public static class Host
     }
 
     /// <summary>
-    /// The rider's head, a child of the car: headhuman and headhuman1 name their parts alike.
+    /// The rider's head, a child of the car.
     /// </summary>
-    static T Head<T>(GameObject car) where T : MonoBehaviour, new()
+    static headhuman Head(GameObject car)
     {
-        T head = Part<T>(car, "head");
-        dynamic parts = head;
-        parts.blood = Resources.Load<GameObject>("blood");
-        parts.cicleCheck = head.gameObject.AddComponent<CircleCollider2D>();
-        parts.adPlay = head.gameObject.AddComponent<AudioSource>();
+        headhuman head = Part<headhuman>(car, "head");
+        head.blood = Resources.Load<GameObject>("blood");
+        head.cicleCheck = head.gameObject.AddComponent<CircleCollider2D>();
+        head.adPlay = head.gameObject.AddComponent<AudioSource>();
         return head;
     }
 

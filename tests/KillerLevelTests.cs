@@ -82,6 +82,10 @@ public class KillerLevelTests : GameTest
         Assert.True(headhuman.isPlayerDie);
         Assert.True(game.panelOver.activeSelf);
         Assert.Empty(Object.FindObjectsOfType<BulletControler>());
+        Run("btnMenu");
+        game = Level(true);
+        Run("hit car holedie", "wait 1.1");
+        Assert.True(game.panelOver.activeSelf);
     }
 
     [Fact]
