@@ -62,7 +62,7 @@ public class PlayerControler : Singleton<PlayerControler>
         Move();
         if (checkGas)
         {
-            if (PlayerPrefs.GetInt("music") != 1)
+            if (PlayerPrefs.GetInt("music") != 1 && !SoundControler.Instance.SoundGas.isPlaying)
             {
                 SoundControler.Instance.SoundGas.Play();
             }

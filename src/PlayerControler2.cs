@@ -67,7 +67,7 @@ public class PlayerControler2 : Singleton<PlayerControler2> {
         Move();
         if (checkGas == true)
         {
-            if (PlayerPrefs.GetInt("music") != 1)
+            if (PlayerPrefs.GetInt("music") != 1 && !SoundControler.Instance.SoundGas.isPlaying)
             {
                 SoundControler.Instance.SoundGas.Play();
             }            

@@ -30,7 +30,9 @@ public class FreeLevelTests : GameTest
     {
         Level();
         PlayerControler player = Find<PlayerControler>();
+        ClearLog();
         Run("hold gas 10");
+        Assert.Single(Log().Split('\n'), line => line == "Sound clipGas");
         Assert.Equal(2010, player.frontWneel.motor.motorSpeed);
         Assert.Equal(600000, player.backWheel.motor.maxMotorTorque);
         Assert.True(SoundControler.Instance.SoundGas.isPlaying);

@@ -31,6 +31,9 @@ public class KillerLevelTests : GameTest
         Assert.Contains(game.InitCar.transform, game.mainCamera.GetComponent<ProCamera2D>().CameraTargets);
         HitEnemyTenTimes();
         Assert.Equal(2, Object.FindObjectsOfType<StickmanEnermies>().Length);
+        ClearLog();
+        Run("hold gas 10");
+        Assert.Single(Log().Split('\n'), line => line == "Sound clipGas");
         Run("hit car coin", "hit car flag", "wait 2");
         Assert.True(game.PanelgameWin.activeSelf);
         Assert.Equal("10", game.lbHitBody.text);

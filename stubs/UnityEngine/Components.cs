@@ -79,12 +79,12 @@ namespace UnityEngine
         public AudioClip clip;
         public bool isPlaying;
 
+        /// <summary>
+        /// Starts the clip from its beginning, even when it is already playing.
+        /// </summary>
         public void Play()
         {
-            if (!isPlaying)
-            {
-                Debug.Log("Sound " + (clip != null ? clip.name : gameObject.name));
-            }
+            Debug.Log("Sound " + (clip != null ? clip.name : gameObject.name));
             isPlaying = true;
         }
 
