@@ -14,9 +14,12 @@ public class LoadBigAds : MonoBehaviour
         RequestInterstitial();
     }
     /// <summary>
-    /// Replaces the current interstitial with a new one and starts loading it.
+    /// Destroys the current interstitial, replaces it with a new one and starts loading it.
     /// </summary>
     private void RequestInterstitial(){
+        if(interstitial != null){
+            interstitial.Destroy();
+        }
         interstitial = new InterstitialAd(adBigAds);
 
         AdRequest request = new AdRequest.Builder().Build();
@@ -39,7 +42,7 @@ public class LoadBigAds : MonoBehaviour
     }
     /// <summary>
     /// The rewarded video comes from Unity Ads; if it is not ready, this falls back to the AdMob
-    /// interstitial and then requests a new one.
+    /// interstitial, when loaded, and then requests a new one.
     /// </summary>
     public void ShowRewardedAd()
     {
@@ -47,7 +50,7 @@ public class LoadBigAds : MonoBehaviour
         {
             var options = new ShowOptions { resultCallback = HandleShowResult };
             Advertisement.Show("rewardedVideo", options);
-        }else{
+        }else if(interstitial.IsLoaded()){
             interstitial.Show();
             RequestInterstitial();
         }

@@ -16,11 +16,22 @@ public class bannerAds : MonoBehaviour
     public void Show(){
         bannerView.Show();
     }
+    void OnDestroy()
+    {
+        if (bannerView != null)
+        {
+            bannerView.Destroy();
+        }
+    }
     /// <summary>
-    /// Each call creates a new bottom banner and loads it; Hide and Show need this to have run
-    /// first.
+    /// Each call destroys the previous banner, creates a new bottom banner and loads it; Hide and
+    /// Show need this to have run first.
     /// </summary>
     public void RequestBanner(){
+        if (bannerView != null)
+        {
+            bannerView.Destroy();
+        }
         // Create a standard banner at the bottom of the screen.
         bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Bottom);
         // Create an empty ad request.

@@ -46,6 +46,11 @@ namespace GoogleMobileAds.Api
         {
             Debug.Log("Banner hidden " + adUnitId);
         }
+
+        public void Destroy()
+        {
+            Debug.Log("Banner destroyed " + adUnitId);
+        }
     }
 
     public class InterstitialAd
@@ -78,6 +83,11 @@ namespace GoogleMobileAds.Api
                 Debug.Log("Interstitial shown " + adUnitId);
                 loaded = false;
             }
+        }
+
+        public void Destroy()
+        {
+            loaded = false;
         }
     }
 
