@@ -9,7 +9,7 @@ public class BulletControler : Singleton<BulletControler>
     void Start()
     {
         // Plays the fire sound once when the bullet spawns.
-        Singleton<SoundControler>.Instance.adSource.PlayOneShot(Singleton<SoundControler>.Instance.clipFire);
+        SoundControler.Instance.adSource.PlayOneShot(SoundControler.Instance.clipFire);
     }
 
     // Update is called once per frame
@@ -26,14 +26,14 @@ public class BulletControler : Singleton<BulletControler>
         // Any solid tag plays the box sound, spawns the impact effect and removes the bullet.
         if (col.gameObject.tag == "ground" || col.gameObject.tag == "bulk" || col.gameObject.tag == "box" || col.gameObject.tag == "stone" || col.gameObject.tag == "car")
         {
-            Singleton<SoundControler>.Instance.adSource.PlayOneShot(Singleton<SoundControler>.Instance.clipBox);
+            SoundControler.Instance.adSource.PlayOneShot(SoundControler.Instance.clipBox);
             GameObject clone = (GameObject)Instantiate(bulletBox, this.transform.position, this.transform.rotation);
             Destroy(this.gameObject);
         }
         // A bomb is removed together with the bullet, with its own sound and effect.
         if (col.gameObject.tag == "bomb")
         {
-            Singleton<SoundControler>.Instance.adSource.PlayOneShot(Singleton<SoundControler>.Instance.clipBomb);
+            SoundControler.Instance.adSource.PlayOneShot(SoundControler.Instance.clipBomb);
             GameObject cloneTnt = (GameObject)Instantiate(effectTnt, this.transform.position, this.transform.rotation);
             Destroy(this.gameObject);
             Destroy(col.gameObject);

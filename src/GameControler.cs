@@ -71,7 +71,7 @@ public class GameControler : Singleton<GameControler>
         // The click sound plays only when sound is on.
         if(PlayerPrefs.GetInt("music") != 1)
         {
-            Singleton<SoundControler>.Instance.adSource.PlayOneShot(Singleton<SoundControler>.Instance.clipButton);
+            SoundControler.Instance.adSource.PlayOneShot(SoundControler.Instance.clipButton);
         }
     }
     public void btnTryGame(){
@@ -83,7 +83,7 @@ public class GameControler : Singleton<GameControler>
         Time.timeScale = 1;
         if(PlayerPrefs.GetInt("music") != 1)
         {
-            Singleton<SoundControler>.Instance.adSource.PlayOneShot(Singleton<SoundControler>.Instance.clipButton);
+            SoundControler.Instance.adSource.PlayOneShot(SoundControler.Instance.clipButton);
         }
         PanelLoading.SetActive(true);
         // The integer Random.Range excludes its maximum, so this picks lv1 to lv30; each must be
@@ -95,7 +95,7 @@ public class GameControler : Singleton<GameControler>
         Time.timeScale = 1;
         if(PlayerPrefs.GetInt("music") != 1)
         {
-            Singleton<SoundControler>.Instance.adSource.PlayOneShot(Singleton<SoundControler>.Instance.clipButton);
+            SoundControler.Instance.adSource.PlayOneShot(SoundControler.Instance.clipButton);
         }
         PanelLoading.SetActive(true);
         if(PlayerPrefs.GetInt("Noads") != 1){
@@ -108,7 +108,7 @@ public class GameControler : Singleton<GameControler>
     public void btnMoreGame(){
         if(PlayerPrefs.GetInt("music") != 1)
         {
-            Singleton<SoundControler>.Instance.adSource.PlayOneShot(Singleton<SoundControler>.Instance.clipButton);
+            SoundControler.Instance.adSource.PlayOneShot(SoundControler.Instance.clipButton);
         }
         GameServicesManager.Instance.ShowRewardedAd();
     }
@@ -117,7 +117,7 @@ public class GameControler : Singleton<GameControler>
         Time.timeScale = 1;
         if(PlayerPrefs.GetInt("music") != 1)
         {
-            Singleton<SoundControler>.Instance.adSource.PlayOneShot(Singleton<SoundControler>.Instance.clipButton);
+            SoundControler.Instance.adSource.PlayOneShot(SoundControler.Instance.clipButton);
         }
         Time.timeScale = 1;
         if(PlayerPrefs.GetInt("Noads") != 1){
@@ -128,7 +128,7 @@ public class GameControler : Singleton<GameControler>
     public void btnContinueGame(){
         if(PlayerPrefs.GetInt("music") != 1)
         {
-            Singleton<SoundControler>.Instance.adSource.PlayOneShot(Singleton<SoundControler>.Instance.clipButton);
+            SoundControler.Instance.adSource.PlayOneShot(SoundControler.Instance.clipButton);
         }
         Time.timeScale = 1;
         // Resumes in place: time runs again and the pause panel hides.
@@ -138,7 +138,7 @@ public class GameControler : Singleton<GameControler>
         Time.timeScale = 1;
         if(PlayerPrefs.GetInt("music") != 1)
         {
-            Singleton<SoundControler>.Instance.adSource.PlayOneShot(Singleton<SoundControler>.Instance.clipButton);
+            SoundControler.Instance.adSource.PlayOneShot(SoundControler.Instance.clipButton);
         }
         PanelLoading.SetActive(true);
         if(PlayerPrefs.GetInt("Noads") != 1){

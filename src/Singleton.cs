@@ -17,12 +17,12 @@ public abstract class Singleton<T> : MonoBehaviour where T : MonoBehaviour
     {
         get
         {
-            if (Singleton<T>._instance == null)
+            if (_instance == null)
             {
-                Singleton<T>._instance = GameObject.FindObjectOfType<T>();
+                _instance = GameObject.FindObjectOfType<T>();
             }
 
-            return Singleton<T>._instance;
+            return _instance;
         }
     }
 }
