@@ -17,7 +17,6 @@ public class BulletControler : Singleton<BulletControler>
     {
         // Moves 100 units per second along the bullet's own right axis.
         this.transform.Translate(Vector3.right * 100 * Time.deltaTime);
-        Vector2 playerPos = Camera.main.WorldToScreenPoint(transform.position);
         // The bullet lives at most about 0.8 s, roughly 80 units of travel.
         Destroy(gameObject, 0.8f);
     }
@@ -27,14 +26,14 @@ public class BulletControler : Singleton<BulletControler>
         if (col.gameObject.tag == "ground" || col.gameObject.tag == "bulk" || col.gameObject.tag == "box" || col.gameObject.tag == "stone" || col.gameObject.tag == "car")
         {
             SoundControler.Instance.adSource.PlayOneShot(SoundControler.Instance.clipBox);
-            GameObject clone = (GameObject)Instantiate(bulletBox, this.transform.position, this.transform.rotation);
+            Instantiate(bulletBox, this.transform.position, this.transform.rotation);
             Destroy(this.gameObject);
         }
         // A bomb is removed together with the bullet, with its own sound and effect.
         if (col.gameObject.tag == "bomb")
         {
             SoundControler.Instance.adSource.PlayOneShot(SoundControler.Instance.clipBomb);
-            GameObject cloneTnt = (GameObject)Instantiate(effectTnt, this.transform.position, this.transform.rotation);
+            Instantiate(effectTnt, this.transform.position, this.transform.rotation);
             Destroy(this.gameObject);
             Destroy(col.gameObject);
         }

@@ -95,7 +95,7 @@ public class GameControlerKiller : Singleton<GameControlerKiller>
         // The prefab path is "PlayerVip/playervip" plus the shop id, so id 3 loads
         // "PlayerVip/playervip3"; a missing prefab makes the Instantiate below fail.
         GameObject player = (GameObject)Resources.Load("PlayerVip/" + strNameCar + ShopControler.sendIdPlayer);
-        InitCar = Instantiate(player, posPlayer.transform.position, transform.rotation) as GameObject;
+        InitCar = Instantiate(player, posPlayer.transform.position, transform.rotation);
         // Registers the spawned vehicle as a camera target with horizontal and vertical influence
         // of 1.
         mainCamera.GetComponentInChildren<ProCamera2D>().AddCameraTarget(InitCar.transform, 1f, 1f);

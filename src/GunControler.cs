@@ -33,8 +33,8 @@ public class GunControler : Singleton<GunControler>
             frameFire -= Time.deltaTime;
             if (frameFire <= 0)
             {
-                GameObject eff = Instantiate(effectFire, posBullet.transform.position, transform.rotation) as GameObject;
-                GameObject clone = Instantiate(Bullet, posBullet.transform.position, transform.rotation) as GameObject;
+                Instantiate(effectFire, posBullet.transform.position, transform.rotation);
+                Instantiate(Bullet, posBullet.transform.position, transform.rotation);
                 // Resets the countdown to the full interval, so at most one shot fires per frame.
                 frameFire = countFrame;
             }

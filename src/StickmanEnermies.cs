@@ -98,7 +98,7 @@ public class StickmanEnermies : Singleton<StickmanEnermies> {
         if (col.GetComponent<Collider2D>().gameObject.tag.Equals("bullet1"))
         {
             SoundControler.Instance.adSource.PlayOneShot(SoundControler.Instance.clipBox);
-            GameObject bullBox=  Instantiate(BulletControler.Instance.bulletBox, transform.position, transform.rotation);
+            Instantiate(BulletControler.Instance.bulletBox, transform.position, transform.rotation);
             if (isSwing == true)
             {
                 DesBone.SetActive(false);

@@ -30,7 +30,7 @@ public class headhuman : Singleton<headhuman>
             adPlay.Play();
             // Disables the head collider so later contacts cannot start the death sequence again.
             cicleCheck.enabled = false;
-            GameObject bl = Instantiate(blood, transform.position, transform.rotation) as GameObject;
+            GameObject bl = Instantiate(blood, transform.position, transform.rotation);
             Destroy(bl, 3f);
             StartCoroutine(WaitDie());
         }

@@ -24,7 +24,7 @@ public class headhuman1 : MonoBehaviour
             adPlay.Play();
             // Turning the collider off keeps further contacts from starting the coroutine again.
             cicleCheck.enabled = false;
-            GameObject bl = Instantiate(blood, transform.position, transform.rotation) as GameObject;
+            GameObject bl = Instantiate(blood, transform.position, transform.rotation);
             Destroy(bl, 3f);
             StartCoroutine(WaitDie());
         }

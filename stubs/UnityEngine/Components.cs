@@ -3,21 +3,6 @@ namespace UnityEngine
 {
     public class Camera : Behaviour
     {
-        /// <summary>
-        /// The first live camera.
-        /// </summary>
-        public static Camera main
-        {
-            get { return Object.FindObjectOfType<Camera>(); }
-        }
-
-        /// <summary>
-        /// Nothing is rendered, so world and screen points are the same.
-        /// </summary>
-        public Vector3 WorldToScreenPoint(Vector3 position)
-        {
-            return position;
-        }
     }
 
     /// <summary>
