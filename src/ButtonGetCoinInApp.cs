@@ -15,10 +15,10 @@ public class ButtonGetCoinInApp : MonoBehaviour
         
     }
 
-    public void Setup(int coin,float priceTemp,InAppManager temp,int i)
+    public void Setup(int coin,float priceTemp,InAppManager manager,int i)
     {
         index = i;   
-        inAppMan = temp;
+        inAppMan = manager;
         CoinGet = coin;
         price = priceTemp;
     }

@@ -102,8 +102,8 @@ public class ShopFreeControler : MonoBehaviour
         }
         // The upper bound of Random.Range for ints is exclusive, so this picks scenes "lv1"
         // through "lv30".
-        int isRandomMapId = Random.Range(1, 31);
-        SceneManager.LoadScene("lv" + isRandomMapId);
+        int randomMapId = Random.Range(1, 31);
+        SceneManager.LoadScene("lv" + randomMapId);
     }
     public void btnBackMenu()
     {

@@ -74,8 +74,8 @@ public class StickmanEnermies : Singleton<StickmanEnermies> {
         {
             // Random.Range with ints excludes 9, so indices 0 to 8 are picked; clip 9 is kept for
             // the kill sound.
-            int bkSound = Random.Range(0, 9);
-            SoundControler.Instance.adSource.PlayOneShot(SoundControler.Instance.clipDieEnermies[bkSound]);
+            int soundIndex = Random.Range(0, 9);
+            SoundControler.Instance.adSource.PlayOneShot(SoundControler.Instance.clipDieEnermies[soundIndex]);
             Destroy(this.gameObject);
         }
         //Hit Bullk Animation check to fly
@@ -105,8 +105,8 @@ public class StickmanEnermies : Singleton<StickmanEnermies> {
             }
             Destroy(col.gameObject);
             CountHit++;
-            int bkSound = Random.Range(0, 9);
-            SoundControler.Instance.adSource.PlayOneShot(SoundControler.Instance.clipDieEnermies[bkSound]);
+            int soundIndex = Random.Range(0, 9);
+            SoundControler.Instance.adSource.PlayOneShot(SoundControler.Instance.clipDieEnermies[soundIndex]);
            
             // Health drops by the gun's damage value, with no clamp here.
             health = health - GunControler.Instance.damage;
@@ -129,12 +129,12 @@ public class StickmanEnermies : Singleton<StickmanEnermies> {
         {
             // Every touch by the player counts as a hit even if the enemy survives.
             CountHit++;
-            int bksound = Random.Range(0, 9);
+            int soundIndex = Random.Range(0, 9);
             if (isSwing == true)
             {
                 // Each car hit takes 10, so an enemy at 100 dies on the tenth hit.
                 health = health - 10;
-                SoundControler.Instance.adSource.PlayOneShot(SoundControler.Instance.clipDieEnermies[bksound]);
+                SoundControler.Instance.adSource.PlayOneShot(SoundControler.Instance.clipDieEnermies[soundIndex]);
                 DesBone.SetActive(false);
                 StartCoroutine(ShowBone());
                 gameObject.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Dynamic;
@@ -147,7 +147,7 @@ public class StickmanEnermies : Singleton<StickmanEnermies> {
             else
             {
                 health = health - 10;
-                SoundControler.Instance.adSource.PlayOneShot(SoundControler.Instance.clipDieEnermies[bksound]);
+                SoundControler.Instance.adSource.PlayOneShot(SoundControler.Instance.clipDieEnermies[soundIndex]);
                 for (int i = 0; i < stickmanener.Length; i++)
                 {
                     stickmanener[i].GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Dynamic;                
